@@ -58,7 +58,8 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original, Vector2 position, Quaternion rotation)
         {
             var o = (GameObject)original.MemberwiseClone();
-            o.components = original.components.Select(c => c.Copy(o)).ToList();
+            o.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();
+            o.components.ForEach(c => c.gameObject = o);
             o.GetComponent<Transform>().position = position;
             Engine.scene.Add(o);
             return o;
@@ -90,12 +91,6 @@ namespace UnityEngine
         public GameObject gameObject;
         public string tag => gameObject.tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        internal Component Copy(GameObject o)
-        {
-            var c = (Component)MemberwiseClone();
-            c.gameObject = o;
-            return c;
-        }
     }
 
     public class Transform : Component
