@@ -9,7 +9,7 @@ public class gamemaneger : MonoBehaviour
     AudioSource As;
     public Text tt;
     float time;
-    float time1; 
+    float playTime; 
     public static gamemaneger Instance;
     public int s;
     // Start is called before the first frame update
@@ -20,7 +20,7 @@ public class gamemaneger : MonoBehaviour
         time = 0;
         // Other scripts reach the manager through Instance, so it is only valid after this Start.
         Instance = this;
-        time1 = 0;
+        playTime = 0;
     }
 
     // Update is called once per frame
@@ -28,7 +28,7 @@ public class gamemaneger : MonoBehaviour
     {
         tt.text = s.ToString();
         time += Time.deltaTime;
-        time1 += Time.deltaTime;
+        playTime += Time.deltaTime;
         if (time > 2)
         {
             Vector2 v;
