@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class gamemaneger : MonoBehaviour
 {
     public GameObject Monster;
-    AudioSource As;
+    AudioSource audioSource;
     public Text tt;
     float time;
     float playTime; 
@@ -16,7 +16,7 @@ public class gamemaneger : MonoBehaviour
     void Start()
     {
         s = 0;
-        As = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         time = 0;
         // Other scripts reach the manager through Instance, so it is only valid after this Start.
         Instance = this;
